@@ -31,7 +31,12 @@ namespace Debbuger
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();    
+            // Под Mono Application.Exit() снова вызывает FormClosing, поэтому
+            // из самого Application.Exit() повторно его не вызываем
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                Application.Exit();    
+            }
         }        
 
         private void выходToolStripMenuItem_Click(object sender, EventArgs e)
