@@ -58,8 +58,8 @@ namespace Debbuger
                 // читаем, пока ответ не закончится пустой строкой
                 MemoryStream Answer = new MemoryStream();
                 byte[] Part = new byte[4096];
-                string Text = "";
-                while (!Text.EndsWith("\n\n"))
+                byte[] Bytes = new byte[0];
+                while (Bytes.Length < 2 || Bytes[Bytes.Length - 1] != '\n' || Bytes[Bytes.Length - 2] != '\n')
                 {
                     if (!Sock.Poll(TimeOut_Read, SelectMode.SelectRead))
                     {
@@ -71,10 +71,10 @@ namespace Debbuger
                         throw new IOException("Сервер закрыл соединение");
                     }
                     Answer.Write(Part, 0, Count);
-                    Text = Encoding.UTF8.GetString(Answer.ToArray());
+                    Bytes = Answer.ToArray();
                 }
 
-                string[] Lines = Text.Substring(0, Text.Length - 2).Split('\n');
+                string[] Lines = Encoding.UTF8.GetString(Bytes, 0, Bytes.Length - 2).Split('\n');
                 if (Lines[0] != "OK")
                 {
                     ErrInfo = Lines[0].StartsWith("ERROR;") ? Lines[0].Substring(6) : Lines[0];
