@@ -108,7 +108,7 @@ namespace Debbuger
         /// <summary>
         /// Текст ошибки для сообщения: сервер передает перевод строки как '|'
         /// </summary>
-        internal static string RrepareErrorText(string Text)
+        internal static string PrepareErrorText(string Text)
         {
             return Text.Replace("|", Environment.NewLine).Trim();
         }

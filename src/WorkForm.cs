@@ -310,7 +310,7 @@ namespace Debbuger
                 }
                 else
                 {
-                    MessageBox.Show(SocketC.RrepareErrorText(ErrInfo));
+                    MessageBox.Show(SocketC.PrepareErrorText(ErrInfo));
                 }
                 
                 this.Text = TitleForm;
@@ -332,7 +332,7 @@ namespace Debbuger
                 }
                 else
                 {
-                    MessageBox.Show(SocketC.RrepareErrorText(ErrInfo));
+                    MessageBox.Show(SocketC.PrepareErrorText(ErrInfo));
                 }
                 this.Text = TitleForm;
             }
@@ -545,7 +545,7 @@ namespace Debbuger
                 else
                 {
                     e.Handled = true;
-                    MessageBox.Show(SocketC.RrepareErrorText(ErrInfo));
+                    MessageBox.Show(SocketC.PrepareErrorText(ErrInfo));
                 }
                 this.Text = Title;
             }
@@ -605,7 +605,7 @@ namespace Debbuger
                 // reply is dropped too.
                 if (!SocketC.SendGetData(Event, main.CurrentForm, ref KeyDown, ref ErrInfo, Arr1, ref ArrOfString))
                 {
-                    MessageBox.Show(SocketC.RrepareErrorText(ErrInfo));
+                    MessageBox.Show(SocketC.PrepareErrorText(ErrInfo));
                     this.Text = Title;
                     return;
                 }
@@ -850,7 +850,7 @@ namespace Debbuger
             }
             else
             {
-                MessageBox.Show(SocketC.RrepareErrorText(ErrInfo));
+                MessageBox.Show(SocketC.PrepareErrorText(ErrInfo));
             }
 
             this.Text = TitleForm;
@@ -888,7 +888,7 @@ namespace Debbuger
             }
             else
             {
-                MessageBox.Show(SocketC.RrepareErrorText(ErrInfo + " Открытие операции невозможно!"));
+                MessageBox.Show(SocketC.PrepareErrorText(ErrInfo + " Открытие операции невозможно!"));
                 // ErrorLoad lets the opener see the failure. The close is posted with BeginInvoke
                 // so that it runs after Load returns, not inside it.
                 ErrorLoad = true;

@@ -164,7 +164,7 @@ namespace Debbuger.Tests
             string key = "empty", err = "";
             string[] lines = Enumerable.Repeat("старое", 150).ToArray();
             Assert.False(SocketC.SendGetData("GetForm", "Нет такой", ref key, ref err, null, ref lines));
-            Assert.Equal("Форма не найдена:" + Environment.NewLine + "Нет такой", SocketC.RrepareErrorText(err + " "));
+            Assert.Equal("Форма не найдена:" + Environment.NewLine + "Нет такой", SocketC.PrepareErrorText(err + " "));
             Assert.True(SocketC.SendGetData("GetListOfForms", "empty", ref key, ref err, null, ref lines));
             Assert.Equal(new[] { "Приемка товара", "Инвентаризация" }, lines);
         }
