@@ -152,13 +152,13 @@ namespace Debbuger
         /// </summary>
         private void SetTextColor(Control ctrl, DataRow r)
         {
-            string MessageNo = r["TextColor"].ToString().Trim();
+            string TextColor = r["TextColor"].ToString().Trim();
             // An empty TextColor keeps the default colour.
-            if (MessageNo != "")
+            if (TextColor != "")
             {
                 try
                 {
-                    ctrl.ForeColor = GetColor(MessageNo);
+                    ctrl.ForeColor = GetColor(TextColor);
                 }
                 catch
                 {
@@ -171,9 +171,9 @@ namespace Debbuger
         /// </summary>
         internal System.Drawing.Color GetColor(string Stroka)
         {
-            string Option1;
-            string Option2;
-            string Option3;
+            string Red;
+            string Green;
+            string Blue;
 
             System.Drawing.Color Vozvrat = System.Drawing.SystemColors.ActiveBorder;
 
@@ -185,14 +185,14 @@ namespace Debbuger
                 int Index = Stroka.IndexOf("/", 0, Stroka.Length);
                 if (Index > 0)
                 {
-                    Option1 = Stroka.Remove(Index, Stroka.Length - Index);
+                    Red = Stroka.Remove(Index, Stroka.Length - Index);
                     Stroka = Stroka.Remove(0, Index + 1);
                     Index = Stroka.IndexOf("/", 0, Stroka.Length);
                     if (Index > 0)
                     {
-                        Option2 = Stroka.Remove(Index, Stroka.Length - Index);
-                        Option3 = Stroka.Remove(0, Index + 1);
-                        Vozvrat = System.Drawing.Color.FromArgb(System.Int16.Parse(Option1), System.Int16.Parse(Option2), System.Int16.Parse(Option3));
+                        Green = Stroka.Remove(Index, Stroka.Length - Index);
+                        Blue = Stroka.Remove(0, Index + 1);
+                        Vozvrat = System.Drawing.Color.FromArgb(System.Int16.Parse(Red), System.Int16.Parse(Green), System.Int16.Parse(Blue));
                     }
                 }
                 return Vozvrat;
@@ -382,7 +382,7 @@ namespace Debbuger
                 // весь список строк, добытых из ответа, разпарсируем
                 // и перенесем в таблицу для отчета
                 bool Headers = true;
-                int chek = 0;
+                int ColumnIndex = 0;
                 foreach (string TaskOne in ListOfStr)
                 {
                     if (Headers) // пропускаем первую строку - заголовки столбцов
@@ -393,15 +393,15 @@ namespace Debbuger
                     {
                         Strings = TaskOne.Split(';');
                         DataRow Rx = TableTask.NewRow();
-                        chek = 0;
+                        ColumnIndex = 0;
                         foreach (string StringsOne in Strings)
                         {
 
                             // Cells are filled by position, so a row with fewer fields than
                             // headers leaves the rest DBNull and a row with more fields throws.
-                            Rx[chek] = Strings[chek];
+                            Rx[ColumnIndex] = Strings[ColumnIndex];
 
-                            chek++;
+                            ColumnIndex++;
                         }
                         TableTask.Rows.Add(Rx);
                     }
