@@ -117,7 +117,7 @@ namespace Debbuger
                  }
                  else
                  {
-                    CloseApplication();
+                    CloseConnection();
                     break;
                  }
 
@@ -127,7 +127,7 @@ namespace Debbuger
         }
        
 
-        private void CloseApplication()
+        private void CloseConnection()
         {
             
             SocketC.CloseSocket();
@@ -142,7 +142,7 @@ namespace Debbuger
         private void main_Closing_1(object sender, CancelEventArgs e)
         {
             // Closing the window also drops the server connection.
-            CloseApplication();
+            CloseConnection();
         }
         /// <summary>
         /// Создаем форму
