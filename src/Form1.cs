@@ -56,12 +56,10 @@ namespace Debbuger
             }
 
             SocketC.Port = Debbuger.Properties.Settings.Default.Port;
-            string V = Debbuger.Properties.Settings.Default.TimeOut;
-            V = V + "000000";
             // TimeOut holds a count that gets six zeros appended, so "5" becomes 5000000. A value
             // of 2148 or more gives 2148000000, which is past Int32.MaxValue, and Convert.ToInt32
             // throws.
-            SocketC.TimeOut_Read = Convert.ToInt32(V);
+            SocketC.TimeOut_Read = Convert.ToInt32(Debbuger.Properties.Settings.Default.TimeOut + "000000");
 
             Identity K = new Identity();
             K.Location = new Point(Location.X+this.Width/2-K.Width/2,Location.Y+this.Height/2-K.Height/2);

@@ -288,10 +288,9 @@ namespace Debbuger
             
             string TitleForm = this.Text;
             
-            string tempSC = textBoxWithBarCode.Text;
             // SK is set from the barcode box even when it is empty. Scan() sends nothing in that
             // case.
-            SK = tempSC;
+            SK = textBoxWithBarCode.Text;
             
             // The title serves as a busy sign during the blocking request and is put back on both
             // outcomes.
