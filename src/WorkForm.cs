@@ -228,11 +228,11 @@ namespace Debbuger
             {
                 if (FontElement == "True")
                 {
-                    ctrl.Font = new System.Drawing.Font("Arial", (float)Size, System.Drawing.FontStyle.Bold);
+                    ctrl.Font = new System.Drawing.Font("Arial", Size, System.Drawing.FontStyle.Bold);
                 }
                 else 
                 {
-                    ctrl.Font = new System.Drawing.Font("Arial", (float)Size, System.Drawing.FontStyle.Regular);
+                    ctrl.Font = new System.Drawing.Font("Arial", Size, System.Drawing.FontStyle.Regular);
                 }
             }
             else 
@@ -352,7 +352,7 @@ namespace Debbuger
             {
                 if (GetArrOfString[index] != null)
                 {
-                    ListOfStr.Add(GetArrOfString[index].ToString());
+                    ListOfStr.Add(GetArrOfString[index]);
                 }
             }
 
@@ -659,7 +659,7 @@ namespace Debbuger
                                 }
                                 else
                                 {
-                                    ((ListBox)Contro).Items.Add(StrAray[1].ToString());
+                                    ((ListBox)Contro).Items.Add(StrAray[1]);
                                 }
                             }
                             else if (Contro.GetType().ToString() == "System.Windows.Forms.DateTimePicker")
@@ -669,7 +669,7 @@ namespace Debbuger
                                 // on with the next line.
                                 try
                                 {
-                                    ((DateTimePicker)Contro).Value = ConvertDates(StrAray[1].ToString());
+                                    ((DateTimePicker)Contro).Value = ConvertDates(StrAray[1]);
                                 }
                                 catch
                                 {
@@ -678,7 +678,7 @@ namespace Debbuger
                             }
                             else
                             {
-                                Contro.Text = StrAray[1].ToString();
+                                Contro.Text = StrAray[1];
                             }
 
                             if (StrAray.Length > 2)
