@@ -217,8 +217,8 @@ namespace Debbuger
             
             // Only the exact text "False" disables or hides a control. An empty or any other value
             // leaves it on.
-            ctrl.Enabled = (EnabledElement == "False") ? false : true;
-            ctrl.Visible = (VisibleElement == "False") ? false : true;
+            ctrl.Enabled = EnabledElement != "False";
+            ctrl.Visible = VisibleElement != "False";
 
             // FontElement starts with a two-character size, and a remaining "True" means bold.
             // "12True" gives 12 pt bold and "09" gives 9 pt regular. It must hold at least two
